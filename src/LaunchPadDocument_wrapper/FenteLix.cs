@@ -12,8 +12,9 @@ namespace FenteLix
 
 		public int m_dwCookie;
 
-		public void EventMouseMove(ref int a, ref int b)
+		public void EventMouseMove(out int a, out int b)
 		{
+			a = b = 0;
 			if (m_EventMouseMoveDelegate != null)
 			{
 				m_EventMouseMoveDelegate(out a, out b);

@@ -198,12 +198,39 @@ namespace FenteLix
         void SetHn([In] int idx, [MarshalAs(UnmanagedType.BStr), In] string bstr);
     }
 
+    [ComImport, Guid("C7788F35-4CD5-489A-9DCE-06BBFFA8C162"), CoClass(typeof(CLMAppUtilClass))]
+    public interface CLMAppUtil : ILMAppUtil
+    {
+    }
+
+    [ComImport, Guid("59BD53D6-E3CD-4051-B7EB-55F903160455"), CoClass(typeof(CLMLicenceClass))]
+    public interface CLMLicence : ILMLicence
+    {
+    }
+
+    [ComImport, Guid("F890A56E-5095-436A-9F64-E47CD9863140"), CoClass(typeof(CLMPreferenceClass))]
+    public interface CLMPreference : ILMPreference
+    {
+    }
+
+    [ComImport, Guid("B3CE1647-27F2-4F91-AAC4-B48FC4AFEF62"), CoClass(typeof(CLMProjectClass))]
+    public interface CLMProject : ILMProject
+    {
+    }
+
     [ComImport, InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType(TypeLibTypeFlags.FDispatchable), Guid("D507247B-73BA-41D3-885C-B6985F4FED63")]
     public interface _ILMDocumentEvents
     {
         [DispId(1)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         void EventMouseMove(out int x, out int y);
+    }
+
+    [ComEventInterface(typeof(_ILMDocumentEvents), typeof(_ILMDocumentEvents_EventProvider))]
+    [TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
+    public interface _ILMDocumentEvents_Event
+    {
+        event _ILMDocumentEvents_EventMouseMoveEventHandler EventMouseMove;
     }
 
     [ComVisible(false)]

@@ -1,0 +1,32 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace FenteLix
+{
+	internal sealed partial class _ILMDocumentEvents_EventProvider
+	{
+		event _ILMDocumentEvents_EventMouseMoveEventHandler _ILMDocumentEvents_Event.EventMouseMove
+		{
+			add { add_EventMouseMove(value); }
+			remove { remove_EventMouseMove(value); }
+		}
+
+		private void Finalize()
+		{
+			lock (this)
+			{
+				if (m_ConnectionPoint == null)
+				{
+					return;
+				}
+				foreach (_ILMDocumentEvents_SinkHelper obj in m_aEventSinkHelpers)
+				{
+					m_ConnectionPoint.Unadvise(obj.m_dwCookie);
+				}
+				Marshal.ReleaseComObject(m_ConnectionPoint);
+				m_ConnectionPoint = null;
+				m_aEventSinkHelpers = null;
+			}
+		}
+	}
+}
