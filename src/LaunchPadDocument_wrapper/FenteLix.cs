@@ -125,7 +125,7 @@ namespace FenteLix
 
 		public void Dispose()
 		{
-			Finalize();
+			ReleaseConnectionPoint();
 			GC.SuppressFinalize(this);
 		}
 	}

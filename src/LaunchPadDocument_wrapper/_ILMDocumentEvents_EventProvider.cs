@@ -10,7 +10,7 @@ namespace FenteLix
 			remove { remove_EventMouseMove(value); }
 		}
 
-		private void Finalize()
+		private void ReleaseConnectionPoint()
 		{
 			lock (this)
 			{
