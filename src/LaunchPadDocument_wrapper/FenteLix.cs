@@ -39,9 +39,7 @@ namespace FenteLix
 		private void Init()
 		{
 			global::System.Runtime.InteropServices.ComTypes.IConnectionPoint ppCP = null;
-			Guid riid =  new Guid(new byte[] { 
-				0x7b, 0x24, 7, 0xd5, 0xba, 0x73, 0xd3, 0x41, 0x88, 0x5c, 0xb6, 0x98, 0x5f, 0x4f, 0xed, 0x63
-				 });
+			Guid riid = typeof(_ILMDocumentEvents).GUID;
 			((global::System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)m_ConnectionPointContainer).FindConnectionPoint(ref riid, out ppCP);
 			m_ConnectionPoint = (global::System.Runtime.InteropServices.ComTypes.IConnectionPoint)ppCP;
 			m_aEventSinkHelpers = new global::System.Collections.ArrayList();
