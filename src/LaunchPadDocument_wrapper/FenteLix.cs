@@ -38,10 +38,8 @@ namespace FenteLix
 
 		private void Init()
 		{
-			global::System.Runtime.InteropServices.ComTypes.IConnectionPoint ppCP = null;
 			Guid riid = typeof(_ILMDocumentEvents).GUID;
-			((global::System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)m_ConnectionPointContainer).FindConnectionPoint(ref riid, out ppCP);
-			m_ConnectionPoint = (global::System.Runtime.InteropServices.ComTypes.IConnectionPoint)ppCP;
+			m_ConnectionPointContainer.FindConnectionPoint(ref riid, out m_ConnectionPoint);
 			m_aEventSinkHelpers = new global::System.Collections.ArrayList();
 		}
 
@@ -56,8 +54,7 @@ namespace FenteLix
 					Init();
 				}
 				_ILMDocumentEvents_SinkHelper obj = new _ILMDocumentEvents_SinkHelper();
-				((global::System.Runtime.InteropServices.ComTypes.IConnectionPoint)m_ConnectionPoint).Advise(obj, out int pdwCookie);
-				obj.m_dwCookie = pdwCookie;
+				m_ConnectionPoint.Advise(obj, out obj.m_dwCookie);
 				obj.m_EventMouseMoveDelegate = handler;
 				m_aEventSinkHelpers.Add(obj);
 			}
@@ -85,10 +82,10 @@ namespace FenteLix
 						while (true)
 						{
 							_ILMDocumentEvents_SinkHelper obj = (_ILMDocumentEvents_SinkHelper)m_aEventSinkHelpers[num];
-							if (obj.m_EventMouseMoveDelegate != null && ((object)obj.m_EventMouseMoveDelegate).Equals(handler))
+							if (obj.m_EventMouseMoveDelegate != null && obj.m_EventMouseMoveDelegate.Equals(handler))
 							{
 								m_aEventSinkHelpers.RemoveAt(num);
-								((global::System.Runtime.InteropServices.ComTypes.IConnectionPoint)m_ConnectionPoint).Unadvise(obj.m_dwCookie);
+								m_ConnectionPoint.Unadvise(obj.m_dwCookie);
 								if (count > 1)
 								{
 									break;
