@@ -12,12 +12,12 @@ namespace FenteLix
 
 		public int m_dwCookie;
 
-		public void EventMouseMove(out int a, out int b)
+		public void EventMouseMove(out int x, out int y)
 		{
-			a = b = 0;
+			x = y = 0;
 			if (m_EventMouseMoveDelegate != null)
 			{
-				m_EventMouseMoveDelegate(out a, out b);
+				m_EventMouseMoveDelegate(out x, out y);
 			}
 		}
 
@@ -53,10 +53,10 @@ namespace FenteLix
 				{
 					Init();
 				}
-				_ILMDocumentEvents_SinkHelper obj = new _ILMDocumentEvents_SinkHelper();
-				m_ConnectionPoint.Advise(obj, out obj.m_dwCookie);
-				obj.m_EventMouseMoveDelegate = handler;
-				m_aEventSinkHelpers.Add(obj);
+				_ILMDocumentEvents_SinkHelper sinkHelper = new _ILMDocumentEvents_SinkHelper();
+				m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
+				sinkHelper.m_EventMouseMoveDelegate = handler;
+				m_aEventSinkHelpers.Add(sinkHelper);
 			}
 			finally
 			{
@@ -76,16 +76,16 @@ namespace FenteLix
 				if (m_aEventSinkHelpers != null)
 				{
 					int count = m_aEventSinkHelpers.Count;
-					int num = 0;
+					int index = 0;
 					if (0 < count)
 					{
 						while (true)
 						{
-							_ILMDocumentEvents_SinkHelper obj = (_ILMDocumentEvents_SinkHelper)m_aEventSinkHelpers[num];
-							if (obj.m_EventMouseMoveDelegate != null && obj.m_EventMouseMoveDelegate.Equals(handler))
+							_ILMDocumentEvents_SinkHelper sinkHelper = (_ILMDocumentEvents_SinkHelper)m_aEventSinkHelpers[index];
+							if (sinkHelper.m_EventMouseMoveDelegate != null && sinkHelper.m_EventMouseMoveDelegate.Equals(handler))
 							{
-								m_aEventSinkHelpers.RemoveAt(num);
-								m_ConnectionPoint.Unadvise(obj.m_dwCookie);
+								m_aEventSinkHelpers.RemoveAt(index);
+								m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 								if (count > 1)
 								{
 									break;
@@ -95,8 +95,8 @@ namespace FenteLix
 								m_aEventSinkHelpers = null;
 								break;
 							}
-							num++;
-							if (num >= count)
+							index++;
+							if (index >= count)
 							{
 								break;
 							}

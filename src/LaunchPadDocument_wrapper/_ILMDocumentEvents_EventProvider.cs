@@ -18,9 +18,9 @@ namespace FenteLix
 				{
 					return;
 				}
-				foreach (_ILMDocumentEvents_SinkHelper obj in m_aEventSinkHelpers)
+				foreach (_ILMDocumentEvents_SinkHelper sinkHelper in m_aEventSinkHelpers)
 				{
-					m_ConnectionPoint.Unadvise(obj.m_dwCookie);
+					m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
 				}
 				Marshal.ReleaseComObject(m_ConnectionPoint);
 				m_ConnectionPoint = null;
