@@ -60,11 +60,11 @@ namespace FenteLixServer
 
 		public void GetObjectWrapped(out int @object) => @object = 0;
 
-		public void GetApplicationBound(out int max, out int left, out int top, out int widht, out int height, out double percentelem) =>
-			(max, left, top, widht, height, percentelem) = bound;
+		public void GetApplicationBound(out int max, out int left, out int top, out int width, out int height, out double percentelem) =>
+			(max, left, top, width, height, percentelem) = bound;
 
-		public void SetApplicationBound(int max, int left, int top, int widht, int height, double percentelem) =>
-			bound = (max, left, top, widht, height, percentelem);
+		public void SetApplicationBound(int max, int left, int top, int width, int height, double percentelem) =>
+			bound = (max, left, top, width, height, percentelem);
 
 		public int GetBrowserCount() => browsers.Count;
 

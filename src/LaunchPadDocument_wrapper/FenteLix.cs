@@ -293,11 +293,11 @@ namespace FenteLix
 
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(29)]
-		public virtual extern void GetApplicationBound(out int max, out int left, out int top, out int widht, out int height, out double percentelem);
+		public virtual extern void GetApplicationBound(out int max, out int left, out int top, out int width, out int height, out double percentelem);
 
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(30)]
-		public virtual extern void SetApplicationBound([In] int max, [In] int left, [In] int top, [In] int widht, [In] int height, [In] double percentelem);
+		public virtual extern void SetApplicationBound([In] int max, [In] int left, [In] int top, [In] int width, [In] int height, [In] double percentelem);
 
 		[DispId(31)]
 		[MethodImpl(MethodImplOptions.InternalCall)]

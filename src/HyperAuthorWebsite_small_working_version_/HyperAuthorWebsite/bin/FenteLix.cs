@@ -131,10 +131,10 @@ namespace FenteLix
         void GetObjectWrapped(out int @object);
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         [DispId(0x1d)]
-        void GetApplicationBound(out int max, out int left, out int top, out int widht, out int height, out double percentelem);
+        void GetApplicationBound(out int max, out int left, out int top, out int width, out int height, out double percentelem);
         [DispId(30)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-        void SetApplicationBound([In] int max, [In] int left, [In] int top, [In] int widht, [In] int height, [In] double percentelem);
+        void SetApplicationBound([In] int max, [In] int left, [In] int top, [In] int width, [In] int height, [In] double percentelem);
         [DispId(0x1f)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         int GetBrowserCount();
